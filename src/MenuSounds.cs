@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Collections;
+
+public class MenuSounds : MonoBehaviour
+{
+	public AudioClip menusdloop; //startclips
+
+	void Start ()
+	{
+		StartCoroutine (wait(2f));
+
+	}
+
+	void Update ()
+	{
+
+	}
+	IEnumerator wait(float sec){
+		yield return new WaitForSeconds(sec);
+		sdloop();
+	}
+	void sdloop(){
+		audio.clip = menusdloop;
+		audio.Play();
+		StartCoroutine (wait(7f));
+	}
+
+
+}
