@@ -53,7 +53,7 @@ public class GSConfig : MonoBehaviour {
         {
             PlayGameServices.unlockAchievement(ACH_4, true);
         }
-        else if (PlayerPrefs.GetInt("15") == 15)
+        else if (PlayerPrefs.GetInt("archerylocks") == 15)
         {
 
             PlayGameServices.unlockAchievement(ACH_5, true);

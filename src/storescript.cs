@@ -82,6 +82,7 @@ public class StoreScript : MonoBehaviour
 		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
 		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
 		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent; 
+		GoogleIAB.queryInventory(new string[] { "com.daldalor.archeryshooter3d.noads", "com.daldalor.archeryshooter3d.unlockallbows", "com.daldalor.archeryshooter3d.unlockallbowsandlevels" });
 		onTimeclick=false; 
 	}
 	void OnDestroy(){
