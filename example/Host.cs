@@ -117,16 +117,18 @@ public static class Host {
 		foreach (var receiver in receivers) receiver.SendMessage(method, value);
 	}
 
-	// Class.field VALUE sets a static field of the game; KEY NUMBER sets an int PlayerPrefs key.
+	// Class.field VALUE sets a static field of the game, or an Inspector field of each loaded script of that class
+	// (`send Start` then starts it again with the new value); KEY NUMBER sets an int PlayerPrefs key.
 	static void Set(string name, string value) {
 		var dot = name.IndexOf('.');
 		if (dot < 0) {
 			PlayerPrefs.SetInt(name, int.Parse(value));
 			return;
 		}
-		var field = types.FirstOrDefault(t => t.Name == name[..dot])?.GetField(name[(dot + 1)..], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-			?? throw new ArgumentException("no static field " + name);
-		field.SetValue(null, Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
+		var field = types.FirstOrDefault(t => t.Name == name[..dot])?.GetField(name[(dot + 1)..], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)
+			?? throw new ArgumentException("no field " + name);
+		var owners = field.IsStatic ? new object[] { null } : Engine.objects.SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(field.DeclaringType.IsInstanceOfType).ToArray();
+		foreach (var owner in owners) field.SetValue(owner, Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
 	}
 
 	static string Describe(GameObject each) {

@@ -60,6 +60,7 @@ public class GameWin : MonoBehaviour {
 		iTween.MoveTo(home_btn.gameObject,iTween.Hash("y",0.24f,"time",0.8f,"delay",1.9f,"easeType","easeOutExpo"));
 		iTween.MoveTo(moregames_btn.gameObject,iTween.Hash("y",0.24f,"time",0.8f,"delay",1.6f,"easeType","easeOutExpo"));
 		iTween.MoveTo(score_t.gameObject,iTween.Hash("x",0.55f,"time",0.8f,"delay",1.3f,"easeType","easeOutExpo"));
+		iTween.MoveTo(total_t.gameObject,iTween.Hash("x",0.55f,"time",0.8f,"delay",1.3f,"easeType","easeOutExpo"));
 		
 		pageenabled = true;
 		
@@ -72,6 +73,7 @@ public class GameWin : MonoBehaviour {
 		}
 		
 		score_t.text = GameController.score.ToString();
+		total_t.text = GameController.totalscore.ToString();
 		
 	}
 	

@@ -129,11 +129,14 @@ public class menuScriptNSR : MonoBehaviour {
 				Application.LoadLevelAsync("store");}
 			
 			if(leaderboard_icon.GetScreenRect().Contains(Input.mousePosition)){
-				// The leaderboard icon only signs in, and does nothing if the player is already
-				// signed in.
+				// The first tap signs in. The leaderboards only open on a later tap once
+				// sign-in has succeeded.
 				if(!PlayGameServices.isSignedIn()){
 					PlayGameServices.authenticate();
 				}//if its not signed
+				else{
+					PlayGameServices.showLeaderboards();
+				}//else
 				
 			}
 			if(achievement_icon.GetScreenRect().Contains(Input.mousePosition)){

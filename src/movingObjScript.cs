@@ -12,7 +12,7 @@ public class MovingObjScript : MonoBehaviour {
 	void Start () {
 
 		if(dir=="x"){iTween.MoveTo(gameObject, iTween.Hash("x", endx, "time", speed ,"easeType",iTween.EaseType.linear,"OnComplete", "complete1"));}
-		if(dir=="y"){iTween.MoveTo(gameObject, iTween.Hash("y", endy, "time", speed ,"easeType",iTween.EaseType.linear,"OnComplete", "complete4"));}
+		if(dir=="y"){iTween.MoveTo(gameObject, iTween.Hash("y", endy, "time", speed ,"easeType",iTween.EaseType.linear,"OnComplete", "complete3"));}
 	
 	}
 	void complete1(){iTween.MoveTo(gameObject, iTween.Hash("x", startx, "time", speed ,"easeType",iTween.EaseType.linear,"OnComplete", "complete2"));}

@@ -29,6 +29,8 @@ public static class PlayGameServices {
 		Debug.Log("play games: unlocked " + achievementId);
 	}
 
+	public static void showLeaderboards() => Debug.Log("play games: leaderboards");
+
 	public static void showAchievements() => Debug.Log("play games: achievements [" + string.Join(", ", unlocked) + "]");
 }
 
