@@ -2,29 +2,29 @@ using UnityEngine;
 
 public class GUIUtils : MonoBehaviour {
 	
-	private static float zval;
-	private static float xval;
-	private static float xdashval;
-	private static float ydashval;
+	private static float heightsacross;
+	private static float aspect;
+	private static float scaledwidth;
+	private static float buttonsacross;
 	
 	public static float buttonwidth;
 	public static float buttonheight;
 	public static float pageres;
 	public static float minscreen;
 	
-	private static void xfun(float buttonwidth,float buttonheight){
-		xval = buttonwidth/buttonheight;
+	private static void calcAspect(float buttonwidth,float buttonheight){
+		aspect = buttonwidth/buttonheight;
 	}
 	
-	private static void xdashfun(float buttonwidth,float pageres,float minscreen){
-		xdashval = buttonwidth * minscreen/pageres;
+	private static void calcScaledWidth(float buttonwidth,float pageres,float minscreen){
+		scaledwidth = buttonwidth * minscreen/pageres;
 	}
 	
-	private static void ydashfun(float minscreen,float xdashval){
-		ydashval = minscreen/xdashval;
+	private static void calcButtonsAcross(float minscreen,float scaledwidth){
+		buttonsacross = minscreen/scaledwidth;
 	}
-	private static void zfun(){
-		zval = xval * ydashval;
+	private static void calcHeightsAcross(){
+		heightsacross = aspect * buttonsacross;
 	}
 	
 	public static GUITexture FindAndFit(string buttonName){
@@ -32,15 +32,15 @@ public class GUIUtils : MonoBehaviour {
 		float minscreen = 480;
 		
 		GUITexture button = GameObject.Find(buttonName).guiTexture;
-		float buttonwidth = button.gameObject.guiTexture.pixelInset.width;
-		float buttonheight = button.gameObject.guiTexture.pixelInset.height;
+		float buttonwidth = button.pixelInset.width;
+		float buttonheight = button.pixelInset.height;
 		
-		xfun(buttonwidth,buttonheight);
-		xdashfun(buttonwidth,pageres,minscreen);
-		ydashfun(minscreen,xdashval);
-		zfun();
+		calcAspect(buttonwidth,buttonheight);
+		calcScaledWidth(buttonwidth,pageres,minscreen);
+		calcButtonsAcross(minscreen,scaledwidth);
+		calcHeightsAcross();
 		
-		button.pixelInset = new Rect(0,0,Screen.width/ydashval,Screen.width/zval);	
+		button.pixelInset = new Rect(0,0,Screen.width/buttonsacross,Screen.width/heightsacross);	
 		
 		return button;
 	}
