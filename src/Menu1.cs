@@ -37,9 +37,8 @@ public class Menu1 : MonoBehaviour {
 			gameConfigs.mee.shareFBMessenger("I am Playing this game http://share.example/mt/fm/");
 		}
 		if(GUI.Button (new Rect (100,470,200,100), "PromoCode")){
-			var unitypuzzleJavaClassName = "com.example.passmsg.MainActivity";		
-			var unitypuzzle = new AndroidJavaClass(unitypuzzleJavaClassName);
-			unitypuzzle.CallStatic("showPromoCode", "Enter Promo code to Unlock All Levels..", "2015");
+			AndroidJavaClass javaGW = new AndroidJavaClass("com.example.passmsg.MainActivity");
+			javaGW.CallStatic("showPromoCode", "Enter Promo code to Unlock All Levels..", "2015");
 			
 			Debug.Log("Game showPromo clicked.");
 

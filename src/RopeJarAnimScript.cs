@@ -4,18 +4,18 @@ public class RopeJarAnimScript : MonoBehaviour {
 	public float time=1f;
 	// Use this for initialization
 	void Start () {
-		iTween.RotateTo(transform.gameObject, iTween.Hash("x", -80, "time",time ,"easeType","easeInOutQuad","OnComplete","onComp1"));
+		iTween.RotateTo(gameObject, iTween.Hash("x", -80, "time",time ,"easeType","easeInOutQuad","OnComplete","onComp1"));
  
 	}
 	
 	void onComp1() {
 		print("tween COmpleted");
-		iTween.RotateTo(transform.gameObject, iTween.Hash("x", 80, "time", time, "easeType", "easeInOutQuad","OnComplete","onComp2"));
+		iTween.RotateTo(gameObject, iTween.Hash("x", 80, "time", time, "easeType", "easeInOutQuad","OnComplete","onComp2"));
 		
 	}
 	void onComp2() {
 		print("tween COmpleted"); 
-		iTween.RotateTo(transform.gameObject, iTween.Hash("x", -80, "time", time, "easeType", "easeInOutQuad","OnComplete","onComp1"));
+		iTween.RotateTo(gameObject, iTween.Hash("x", -80, "time", time, "easeType", "easeInOutQuad","OnComplete","onComp1"));
 		
 	}
 }

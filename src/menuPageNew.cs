@@ -82,9 +82,9 @@ public class menuPageNew : MonoBehaviour {
 		menubg = GameObject.Find("menubg").guiTexture;
 		menubg.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		menubg.transform.position = new Vector3(0,0,0);
-		Color tempcolor = (menubg.transform.gameObject).guiTexture.color;
+		Color tempcolor = menubg.color;
 		tempcolor.a = 0;
-		menubg.guiTexture.color = tempcolor;
+		menubg.color = tempcolor;
 		iTween.FadeTo(menubg.gameObject, iTween.Hash("alpha",1,"time",0.5f));
 		
 		play_btn = GameObject.Find("play_btn").guiTexture;
@@ -107,12 +107,12 @@ public class menuPageNew : MonoBehaviour {
 		
 		
 		moregames_btn = GameObject.Find("moregames_btn").guiTexture;
-		moregames_btn = GUIUtils.FindAndFit("moregames_btn").guiTexture;
+		moregames_btn = GUIUtils.FindAndFit("moregames_btn");
 		moregames_btn.transform.position = new Vector3(0.46f,-1,0.3f);
 		iTween.MoveTo(moregames_btn.gameObject, iTween.Hash("y",0.03,"time",0.5f,"easeType","easeOutExpo","delay",1.2f));
 		
 		store_btn = GameObject.Find("store_btn").guiTexture;
-		store_btn = GUIUtils.FindAndFit("store_btn").guiTexture;
+		store_btn = GUIUtils.FindAndFit("store_btn");
 		store_btn.transform.position = new Vector3(0.67f,-1,0.3f);
 		iTween.MoveTo(store_btn.gameObject, iTween.Hash("y",0.03,"time",0.5f,"easeType","easeOutExpo","delay",1.3f));
 		

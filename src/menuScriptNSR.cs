@@ -32,9 +32,9 @@ public class menuScriptNSR : MonoBehaviour {
 		menubg = GameObject.Find("menubg").guiTexture;
 		menubg.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		menubg.transform.position = new Vector3(0,0,0);
-		Color tempcolor = (menubg.transform.gameObject).guiTexture.color;
+		Color tempcolor = menubg.color;
 		tempcolor.a = 0;
-		menubg.guiTexture.color = tempcolor;
+		menubg.color = tempcolor;
 		iTween.FadeTo(menubg.gameObject, iTween.Hash("alpha",1,"time",0.5f));
 		
 		title_archery = GameObject.Find("title_archery").guiTexture;
